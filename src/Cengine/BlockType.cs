@@ -1,0 +1,13 @@
+namespace Cengine
+{
+    public enum BlockType
+    {
+        fat,
+        thin,
+        s,
+        reverseS,
+        l,
+        reverseL,
+        t
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace Cengine
+{
+    public struct Tile
+    {
+        public Label label;
+        public bool isEnvironment;
+    }
+}

@@ -45,6 +45,7 @@ namespace Cengine
             {
                 this.timer1.Stop();
                 Game a = new Game();
+                a.FormClosed += (s, args) => this.Close();
                 a.Show();
                 this.Hide();
             }

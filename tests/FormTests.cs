@@ -19,9 +19,9 @@ namespace Cengine.Tests
         }
 
         // Raises an event as the control or timer itself would, through its protected On... method.
-        private static void Raise(object target, Type type, string method, EventArgs e)
+        private static void Raise(object target, string method, EventArgs e)
         {
-            type.GetMethod(method, Hidden).Invoke(target, new object[] { e });
+            target.GetType().GetMethod(method, Hidden).Invoke(target, new object[] { e });
         }
 
         private static Game OpenGame(Form2 splash)
@@ -29,7 +29,7 @@ namespace Cengine.Tests
             splash.Show();
             for (int i = 0; i < 10; i++)
             {
-                Raise(Private<Timer>(splash, "timer1"), typeof(Timer), "OnTick", EventArgs.Empty);
+                Raise(Private<Timer>(splash, "timer1"), "OnTick", EventArgs.Empty);
             }
             return Application.OpenForms.OfType<Game>().Single();
         }
@@ -45,7 +45,7 @@ namespace Cengine.Tests
             Assert.True(game.Visible);
             Assert.False(splash.Visible);
 
-            Raise(Private<Timer>(splash, "timer2"), typeof(Timer), "OnTick", EventArgs.Empty);
+            Raise(Private<Timer>(splash, "timer2"), "OnTick", EventArgs.Empty);
             string[] tips = { "When there's a will there's a way",
                               "Bakit di nalang subukan",
                               "Simple lang ibigay, mga Ibig sabihin nyo?",
@@ -69,9 +69,9 @@ namespace Cengine.Tests
             using (Game game = new Game())
             {
                 Timer fall = Private<Timer>(game, "socketInterval");
-                Raise(game, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.P));
+                Raise(game, "OnKeyDown", new KeyEventArgs(Keys.P));
                 Assert.False(fall.Enabled);
-                Raise(game, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.P));
+                Raise(game, "OnKeyDown", new KeyEventArgs(Keys.P));
                 Assert.True(fall.Enabled);
             }
         }

@@ -64,6 +64,27 @@ namespace Cengine.Tests
         }
 
         [Fact]
+        public void ClearingRowsSpeedsTheFallButNeverStopsIt()
+        {
+            using (Game game = new Game())
+            {
+                Timer fall = Private<Timer>(game, "socketInterval");
+                fall.Interval = 10;
+                Tetris.Blocks.Tetromino piece = Private<Tetris.Blocks.Tetromino>(game, "controlBlock");
+                while (piece.MoveDown())
+                {
+                }
+                Tile[,] tiles = Private<GameLogic.GameBoard>(game, "blockMap").GetTiles();
+                for (int j = 0; j < 9; j++)
+                {
+                    tiles[15, j].isEnvironment = !piece.initialPositions.Any(cell => cell[0] == 15 && cell[1] == j);
+                }
+                game.FinishBlock();
+                Assert.Equal(10, fall.Interval);
+            }
+        }
+
+        [Fact]
         public void PStopsTheFallAndASecondPStartsItAgain()
         {
             using (Game game = new Game())

@@ -65,7 +65,7 @@ namespace Cengine
             controlBlock.Paint();
             int completedLines = blockMap.ApplyEnvironmentCells(controlBlock.initialPositions); //Calc kung ilang lines
 
-            socketInterval.Interval -= 10 * completedLines;
+            socketInterval.Interval = Math.Max(socketInterval.Interval - 10 * completedLines, 10);
             score += 100 * completedLines * completedLines;
 
             CreateNewBlock();

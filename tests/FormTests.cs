@@ -68,7 +68,7 @@ namespace Cengine.Tests
         {
             using (Game game = new Game())
             {
-                Timer fall = Private<Timer>(game, "socketInterval");
+                Timer fall = Private<Timer>(game, "fallTimer");
                 fall.Interval = 10;
                 Tetris.Blocks.Tetromino piece = Private<Tetris.Blocks.Tetromino>(game, "controlBlock");
                 while (piece.MoveDown())
@@ -89,7 +89,7 @@ namespace Cengine.Tests
         {
             using (Game game = new Game())
             {
-                Timer fall = Private<Timer>(game, "socketInterval");
+                Timer fall = Private<Timer>(game, "fallTimer");
                 Raise(game, "OnKeyDown", new KeyEventArgs(Keys.P));
                 Assert.False(fall.Enabled);
                 Raise(game, "OnKeyDown", new KeyEventArgs(Keys.P));

@@ -8,8 +8,8 @@ namespace Cengine
 {
     public class Game : Form
     {
-        int rows = 32, cols = 32, boxSize = 16;
-        int blockMapSize = 9;
+        int rowHeight = 32, columnWidth = 32, rowCount = 16;
+        int columnCount = 9;
 
         Color background = Color.FromArgb(20, 20, 20);
         int speed = 500;
@@ -18,40 +18,40 @@ namespace Cengine
         private Random random = new Random();
         private int score = 0;
         private IContainer components = null;
-        private System.Windows.Forms.Timer socketInterval;
-        private System.Windows.Forms.Timer testInterval;
+        private System.Windows.Forms.Timer fallTimer;
+        private System.Windows.Forms.Timer paintTimer;
 
         public Game()
         {
             InitializeComponent();
 
-            ClientSize = new Size(cols * blockMapSize, rows * boxSize);
+            ClientSize = new Size(columnWidth * columnCount, rowHeight * rowCount);
             this.BackColor = background;
 
-            socketInterval.Interval = speed;
-            socketInterval.Start(); 
-            testInterval.Start(); 
+            fallTimer.Interval = speed;
+            fallTimer.Start(); 
+            paintTimer.Start(); 
 
-            blockMap = new GameLogic.GameBoard(Controls, background, boxSize, blockMapSize, cols, rows);
+            blockMap = new GameLogic.GameBoard(Controls, background, rowCount, columnCount, columnWidth, rowHeight);
             controlBlock = new Tetris.Blocks.Tetromino((BlockType)random.Next(7), CreateRandomBlockColor(), blockMap, background);
         }
-        private void testInterval_Tick(object sender, EventArgs e)
+        private void paintTimer_Tick(object sender, EventArgs e)
         {
             blockMap.PaintFilledTiles();
             controlBlock.Paint();
-            if (socketInterval.Interval > 400)
+            if (fallTimer.Interval > 400)
                 this.Text = "Chill Vibes";
-            else if (socketInterval.Interval > 300)
+            else if (fallTimer.Interval > 300)
                 this.Text = "Okii okiii";
-            else if (socketInterval.Interval > 200)
+            else if (fallTimer.Interval > 200)
                 this.Text = "Ulikba natin to mga anak ni ze";
             else this.Text = "Ultra instincts";
         }
-        private void socketInterval_Tick(object sender, EventArgs e)
+        private void fallTimer_Tick(object sender, EventArgs e)
         {
-            bool collided = controlBlock.TryFall();
+            bool fell = controlBlock.TryFall();
             score += 10;
-            if (!collided)
+            if (!fell)
             {
                 FinishBlock();   
             }
@@ -65,7 +65,7 @@ namespace Cengine
             controlBlock.Paint();
             int completedLines = blockMap.ApplyEnvironmentCells(controlBlock.initialPositions); //Calc kung ilang lines
 
-            socketInterval.Interval = Math.Max(socketInterval.Interval - 10 * completedLines, 10);
+            fallTimer.Interval = Math.Max(fallTimer.Interval - 10 * completedLines, 10);
             score += 100 * completedLines * completedLines;
 
             CreateNewBlock();
@@ -76,8 +76,8 @@ namespace Cengine
             if(!isValidBlock)
             {
                 controlBlock.Paint();
-                socketInterval.Stop();
-                testInterval.Stop();
+                fallTimer.Stop();
+                paintTimer.Stop();
                 DialogResult dialog = MessageBox.Show("Gusto Mo magreplay?\n\tFINAL SCORE: " + score.ToString() + "\n   VUALON",
                     "Game Over!", MessageBoxButtons.YesNo);
                 if (dialog == DialogResult.No)
@@ -87,9 +87,9 @@ namespace Cengine
                 }
                 blockMap.ClearEnvironment();
                 blockMap.PaintFilledTiles();
-                socketInterval.Start();
-                testInterval.Start();
-                socketInterval.Interval = speed;
+                fallTimer.Start();
+                paintTimer.Start();
+                fallTimer.Interval = speed;
                 score = 0;
             }
         }
@@ -113,15 +113,15 @@ namespace Cengine
                     FinishBlock();
                     break;
                 case Keys.P:
-                    if (socketInterval.Enabled)
+                    if (fallTimer.Enabled)
                     {
-                        socketInterval.Stop();
-                        testInterval.Stop();
+                        fallTimer.Stop();
+                        paintTimer.Stop();
                     }
                     else
                     {
-                        socketInterval.Start();
-                        testInterval.Start();
+                        fallTimer.Start();
+                        paintTimer.Start();
                     }
                     break;
                 case Keys.Space:
@@ -148,19 +148,19 @@ namespace Cengine
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.socketInterval = new System.Windows.Forms.Timer(this.components);
-            this.testInterval = new System.Windows.Forms.Timer(this.components);
+            this.fallTimer = new System.Windows.Forms.Timer(this.components);
+            this.paintTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // socketInterval
+            // fallTimer
             // 
-            this.socketInterval.Interval = 500;
-            this.socketInterval.Tick += new System.EventHandler(this.socketInterval_Tick);
+            this.fallTimer.Interval = 500;
+            this.fallTimer.Tick += new System.EventHandler(this.fallTimer_Tick);
             // 
-            // testInterval
+            // paintTimer
             // 
-            this.testInterval.Interval = 50;
-            this.testInterval.Tick += new System.EventHandler(this.testInterval_Tick);
+            this.paintTimer.Interval = 50;
+            this.paintTimer.Tick += new System.EventHandler(this.paintTimer_Tick);
             // 
             // Game
             // 

@@ -21,27 +21,27 @@ namespace GameLogic
             return tiles;
         }
 
-        public void SetTiles(Tile[,] l)
+        public void SetTiles(Tile[,] tiles)
         {
-            tiles = l;
+            this.tiles = tiles;
         }
 
-        public GameBoard(Control.ControlCollection l, Color o, int s, int t, int w, int x)
+        public GameBoard(Control.ControlCollection controls, Color backColor, int rowCount, int columnCount, int columnWidth, int rowHeight)
         {
-            rowCount = s;
-            columnCount = t;
-            backColor = o;
-            SetTiles(new Tile[s, t]);
-            for (int i = 0; i < s; i++)
+            this.rowCount = rowCount;
+            this.columnCount = columnCount;
+            this.backColor = backColor;
+            SetTiles(new Tile[rowCount, columnCount]);
+            for (int i = 0; i < rowCount; i++)
             {
-                for (int j = 0; j < t; j++)
+                for (int j = 0; j < columnCount; j++)
                 {
                     GetTiles()[i, j].label = new Label();
                     GetTiles()[i, j].label.AutoSize = false;
                     GetTiles()[i, j].label.BorderStyle = BorderStyle.FixedSingle;
-                    GetTiles()[i, j].label.Location = new Point(j * w, i * x);
-                    GetTiles()[i, j].label.Size = new Size(w, x);
-                    l.Add(GetTiles()[i, j].label);
+                    GetTiles()[i, j].label.Location = new Point(j * columnWidth, i * rowHeight);
+                    GetTiles()[i, j].label.Size = new Size(columnWidth, rowHeight);
+                    controls.Add(GetTiles()[i, j].label);
                 }
             }
         }
@@ -71,53 +71,53 @@ namespace GameLogic
             }
         }
 
-        public int ApplyEnvironmentCells(int[][] l)
+        public int ApplyEnvironmentCells(int[][] positions)
         {
-            foreach (int[] array in l)
+            foreach (int[] position in positions)
             {
-                GetTiles()[array[0], array[1]].isEnvironment = true;
+                GetTiles()[position[0], position[1]].isEnvironment = true;
             }
-            return ClearFullRows(l);
+            return ClearFullRows(positions);
         }
 
-        public int ClearFullRows(int[][] l)
+        public int ClearFullRows(int[][] positions)
         {
-            List<int> list = new List<int>();
-            bool flag;
-            int num = rowCount + 1;
-            int num2 = -1;
-            for (int i = 0; i <= l.GetUpperBound(0); i++)
+            List<int> fullRows = new List<int>();
+            bool isFull;
+            int topRow = rowCount + 1;
+            int bottomRow = -1;
+            for (int i = 0; i <= positions.GetUpperBound(0); i++)
             {
-                if (l[i][0] > num2)
+                if (positions[i][0] > bottomRow)
                 {
-                    num2 = l[i][0];
+                    bottomRow = positions[i][0];
                 }
-                if (l[i][0] < num)
+                if (positions[i][0] < topRow)
                 {
-                    num = l[i][0];
+                    topRow = positions[i][0];
                 }
             }
-            for (int j = num; j <= num2; j++)
+            for (int j = topRow; j <= bottomRow; j++)
             {
-                flag = true;
+                isFull = true;
                 for (int k = 0; k < columnCount; k++)
                 {
                     if (!GetTiles()[j, k].isEnvironment)
                     {
-                        flag = false;
+                        isFull = false;
                         break;
                     }
                 }
-                if (flag)
+                if (isFull)
                 {
-                    list.Add(j);
+                    fullRows.Add(j);
                 }
             }
-            foreach (int item in list)
+            foreach (int row in fullRows)
             {
-                Helper.DeleteRow(GetTiles(), item, backColor);
+                Helper.DeleteRow(GetTiles(), row, backColor);
             }
-            return list.Count;
+            return fullRows.Count;
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Cengine.Tests
                 Tile[,] tiles = Private<GameLogic.GameBoard>(game, "blockMap").GetTiles();
                 for (int j = 0; j < 9; j++)
                 {
-                    tiles[15, j].isEnvironment = !piece.initialPositions.Any(cell => cell[0] == 15 && cell[1] == j);
+                    tiles[15, j].isEnvironment = !piece.positions.Any(cell => cell[0] == 15 && cell[1] == j);
                 }
                 game.FinishBlock();
                 Assert.Equal(10, fall.Interval);

@@ -23,18 +23,18 @@ namespace Cengine.Tests
             GameBoard board = NewBoard();
             Tetromino piece = new Tetromino(BlockType.fat, Color.Red, board, background);
             Assert.True(piece.TryFall());
-            Assert.Equal(new[] { 1, 3 }, piece.initialPositions[0]);
+            Assert.Equal(new[] { 1, 3 }, piece.positions[0]);
             while (piece.TryFall())
             {
             }
-            Assert.Equal(new[] { 15, 4 }, piece.initialPositions[3]);
+            Assert.Equal(new[] { 15, 4 }, piece.positions[3]);
 
             board.GetTiles()[6, 4].isEnvironment = true;
             Assert.True(piece.TrySpawn(BlockType.fat, Color.Red));
             while (piece.TryFall())
             {
             }
-            Assert.Equal(new[] { 5, 4 }, piece.initialPositions[3]);
+            Assert.Equal(new[] { 5, 4 }, piece.positions[3]);
         }
 
         [Fact]
@@ -43,17 +43,17 @@ namespace Cengine.Tests
             GameBoard board = NewBoard();
             Tetromino piece = new Tetromino(BlockType.fat, Color.Red, board, background);
             Assert.True(piece.MoveRight());
-            Assert.Equal(new[] { 0, 4 }, piece.initialPositions[0]);
+            Assert.Equal(new[] { 0, 4 }, piece.positions[0]);
             for (int i = 0; i < 4; i++)
             {
                 Assert.True(piece.MoveLeft());
             }
             Assert.False(piece.MoveLeft());
-            Assert.Equal(new[] { 0, 0 }, piece.initialPositions[0]);
+            Assert.Equal(new[] { 0, 0 }, piece.positions[0]);
 
             board.GetTiles()[1, 2].isEnvironment = true;
             Assert.False(piece.MoveRight());
-            Assert.Equal(new[] { 1, 1 }, piece.initialPositions[3]);
+            Assert.Equal(new[] { 1, 1 }, piece.positions[3]);
         }
 
         [Fact]
@@ -62,12 +62,12 @@ namespace Cengine.Tests
             GameBoard board = NewBoard();
             Tetromino piece = new Tetromino(BlockType.thin, Color.Red, board, background);
             piece.Rotate(true);
-            Assert.Equal(new[] { new[] { 2, 5 }, new[] { 2, 4 }, new[] { 2, 3 }, new[] { 2, 2 } }, piece.initialPositions);
+            Assert.Equal(new[] { new[] { 2, 5 }, new[] { 2, 4 }, new[] { 2, 3 }, new[] { 2, 2 } }, piece.positions);
 
             piece.TrySpawn(BlockType.thin, Color.Red);
             board.GetTiles()[2, 4].isEnvironment = true;
             piece.Rotate(true);
-            Assert.Equal(new[] { new[] { 0, 3 }, new[] { 1, 3 }, new[] { 2, 3 }, new[] { 3, 3 } }, piece.initialPositions);
+            Assert.Equal(new[] { new[] { 0, 3 }, new[] { 1, 3 }, new[] { 2, 3 }, new[] { 3, 3 } }, piece.positions);
 
             board.ClearEnvironment();
             for (int i = 0; i < 3; i++)
@@ -75,7 +75,7 @@ namespace Cengine.Tests
                 piece.MoveLeft();
             }
             piece.Rotate(true);
-            Assert.Equal(new[] { new[] { 0, 0 }, new[] { 1, 0 }, new[] { 2, 0 }, new[] { 3, 0 } }, piece.initialPositions);
+            Assert.Equal(new[] { new[] { 0, 0 }, new[] { 1, 0 }, new[] { 2, 0 }, new[] { 3, 0 } }, piece.positions);
         }
 
         [Fact]
@@ -95,7 +95,7 @@ namespace Cengine.Tests
             while (piece.MoveDown())
             {
             }
-            Assert.Equal(2, board.ApplyEnvironmentCells(piece.initialPositions));
+            Assert.Equal(2, board.ApplyEnvironmentCells(piece.positions));
 
             Assert.True(tiles[15, 0].isEnvironment);
             Assert.Equal(Color.Blue, tiles[15, 0].label.BackColor);

@@ -63,7 +63,7 @@ namespace Cengine
                       
             }
             controlBlock.Paint();
-            int completedLines = blockMap.ApplyEnvironmentCells(controlBlock.initialPositions); //Calc kung ilang lines
+            int completedLines = blockMap.ApplyEnvironmentCells(controlBlock.positions); //Calc kung ilang lines
 
             fallTimer.Interval = Math.Max(fallTimer.Interval - 10 * completedLines, 10);
             score += 100 * completedLines * completedLines;

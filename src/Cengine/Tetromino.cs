@@ -5,8 +5,8 @@ namespace Tetris.Blocks
 {
     class Tetromino
     {
-        BlockType bombos;
-        public int[][] initialPositions;
+        BlockType type;
+        public int[][] positions;
         public Color BlockColor { get; set; }
         public GameLogic.GameBoard Board;
         public Color OutlineColor;
@@ -15,75 +15,75 @@ namespace Tetris.Blocks
             this.BlockColor = color;
             this.OutlineColor = envColor;
             this.Board = map;
-            initialPositions = new int[4][];
+            positions = new int[4][];
             TrySpawn(type, color);
         }
         public bool TrySpawn(BlockType type, Color color)
         {
             bool valid = true;
-            this.bombos = type;
+            this.type = type;
             this.BlockColor = color;
             switch (type)
             {
                     
                 case BlockType.fat:
                     {
-                        initialPositions[0] = new int[] { 0, 0 };
-                        initialPositions[1] = new int[] { 0, 1 };
-                        initialPositions[2] = new int[] { 1, 0 };
-                        initialPositions[3] = new int[] { 1, 1 };
+                        positions[0] = new int[] { 0, 0 };
+                        positions[1] = new int[] { 0, 1 };
+                        positions[2] = new int[] { 1, 0 };
+                        positions[3] = new int[] { 1, 1 };
                         break;
                     }
                 case BlockType.thin:
                     {
-                        initialPositions[0] = new int[]{ 0,0 };
-                        initialPositions[1] = new int[] { 1, 0 };
-                        initialPositions[2] = new int[] { 2, 0 };
-                        initialPositions[3] = new int[] { 3, 0 };
+                        positions[0] = new int[]{ 0,0 };
+                        positions[1] = new int[] { 1, 0 };
+                        positions[2] = new int[] { 2, 0 };
+                        positions[3] = new int[] { 3, 0 };
                         break;
                     }
                 case BlockType.s:
                     {
-                        initialPositions[0] = new int[] { 0, 1 };
-                        initialPositions[1] = new int[] { 0, 2 };
-                        initialPositions[2] = new int[] { 1, 0 };
-                        initialPositions[3] = new int[] { 1, 1 };
+                        positions[0] = new int[] { 0, 1 };
+                        positions[1] = new int[] { 0, 2 };
+                        positions[2] = new int[] { 1, 0 };
+                        positions[3] = new int[] { 1, 1 };
                         break;
                     }
                 case BlockType.reverseS:
                     {
-                        initialPositions[0] = new int[] { 0, 0 };
-                        initialPositions[1] = new int[] { 0, 1 };
-                        initialPositions[2] = new int[] { 1, 1 };
-                        initialPositions[3] = new int[] { 1, 2 };
+                        positions[0] = new int[] { 0, 0 };
+                        positions[1] = new int[] { 0, 1 };
+                        positions[2] = new int[] { 1, 1 };
+                        positions[3] = new int[] { 1, 2 };
                         break;
                     }
                 case BlockType.l:
                     {
-                        initialPositions[0] = new int[] { 0, 0 };
-                        initialPositions[1] = new int[] { 1, 0 };
-                        initialPositions[2] = new int[] { 2, 0 };
-                        initialPositions[3] = new int[] { 2, 1 };
+                        positions[0] = new int[] { 0, 0 };
+                        positions[1] = new int[] { 1, 0 };
+                        positions[2] = new int[] { 2, 0 };
+                        positions[3] = new int[] { 2, 1 };
                         break;
                     }
                 case BlockType.reverseL:
                     {
-                        initialPositions[0] = new int[] { 0, 1 };
-                        initialPositions[1] = new int[] { 1, 1 };
-                        initialPositions[2] = new int[] { 2, 1 };
-                        initialPositions[3] = new int[] { 2, 0 };
+                        positions[0] = new int[] { 0, 1 };
+                        positions[1] = new int[] { 1, 1 };
+                        positions[2] = new int[] { 2, 1 };
+                        positions[3] = new int[] { 2, 0 };
                         break;
                     }
                 case BlockType.t:
                     {
-                        initialPositions[0] = new int[] { 0, 0 };
-                        initialPositions[1] = new int[] { 0, 1 };
-                        initialPositions[2] = new int[] { 0, 2 };
-                        initialPositions[3] = new int[] { 1, 1 };
+                        positions[0] = new int[] { 0, 0 };
+                        positions[1] = new int[] { 0, 1 };
+                        positions[2] = new int[] { 0, 2 };
+                        positions[3] = new int[] { 1, 1 };
                         break;
                     }
             }
-            foreach(int[] item in initialPositions)
+            foreach(int[] item in positions)
             {
                 item[0] += 0;
                 item[1] += 3;
@@ -94,7 +94,7 @@ namespace Tetris.Blocks
         }
         public void Rotate(bool direction)
         {
-            switch(bombos)
+            switch(type)
             {
                 case BlockType.fat:
                     {
@@ -143,28 +143,28 @@ namespace Tetris.Blocks
         public bool RotateAround(int root, bool direction)
         {
             bool valid = true;
-            for (int i = 0; i <= initialPositions.GetUpperBound(0); i++)
+            for (int i = 0; i <= positions.GetUpperBound(0); i++)
             {
                 if(i != root)
                 {
-                    initialPositions[i] = new int[] { initialPositions[i][0] - initialPositions[root][0], initialPositions[i][1] - initialPositions[root][1] };
+                    positions[i] = new int[] { positions[i][0] - positions[root][0], positions[i][1] - positions[root][1] };
                     // coordinates are now relative to the root cell
-                    int buffer = initialPositions[i][1];
-                    initialPositions[i][1] = initialPositions[i][0];
-                    initialPositions[i][0] = buffer;
+                    int buffer = positions[i][1];
+                    positions[i][1] = positions[i][0];
+                    positions[i][0] = buffer;
 
                     if (direction)
                     {
-                        initialPositions[i][1] *= -1;
+                        positions[i][1] *= -1;
 
                     }
                     else
                     {
-                        initialPositions[i][0] *= -1;
+                        positions[i][0] *= -1;
                     }
-                    Helper.AddToArray(initialPositions[i], initialPositions[root]);    // brings them out to their real location
+                    Helper.AddToArray(positions[i], positions[root]);    // brings them out to their real location
 
-                    if (!InBounds(initialPositions[i][0], initialPositions[i][1]) || Board.GetTiles()[initialPositions[i][0], initialPositions[i][1]].isEnvironment)
+                    if (!InBounds(positions[i][0], positions[i][1]) || Board.GetTiles()[positions[i][0], positions[i][1]].isEnvironment)
                     {
                         valid = false;
                     }
@@ -175,7 +175,7 @@ namespace Tetris.Blocks
         bool AddToBlock(int xToAdd, int yToAdd)
         {
             bool valid = true;
-            foreach (int[] item in initialPositions)
+            foreach (int[] item in positions)
             {
                 item[0] += yToAdd;
                 item[1] += xToAdd; 
@@ -232,7 +232,7 @@ namespace Tetris.Blocks
         }
         public void Paint()
         {
-            foreach(int[] item in initialPositions)
+            foreach(int[] item in positions)
             {
                 if(InBounds(item[0], item[1]))
                 {

@@ -223,12 +223,7 @@ namespace Tetris.Blocks
         }
         public bool TryFall()
         {
-            bool down = MoveDown();        
-            if(!down)
-            {
-                return false;
-            }
-            return true;
+            return MoveDown();
         }
         public void Paint()
         {

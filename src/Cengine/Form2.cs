@@ -44,9 +44,9 @@ namespace Cengine
             else
             {
                 this.timer1.Stop();
-                Game a = new Game();
-                a.FormClosed += (s, args) => this.Close();
-                a.Show();
+                Game game = new Game();
+                game.FormClosed += (s, args) => this.Close();
+                game.Show();
                 this.Hide();
             }
         }
@@ -63,7 +63,7 @@ namespace Cengine
         private void timer2_Tick(object sender, EventArgs e)
         {
             Random random = new Random();
-            string[] myArray = { "When there's a will there's a way",
+            string[] tips = { "When there's a will there's a way",
                                         "Bakit di nalang subukan",
                                         "Simple lang ibigay, mga Ibig sabihin nyo?",
                                         "Doubtful sila sa kakayanin ng inyong mga desisyon",
@@ -72,19 +72,19 @@ namespace Cengine
             switch (randomNumber)
             {
                 case 0:
-                    bunifuCustomLabel2.Text = myArray[0];
+                    bunifuCustomLabel2.Text = tips[0];
                     break;
                 case 1:
-                    bunifuCustomLabel2.Text = myArray[1];
+                    bunifuCustomLabel2.Text = tips[1];
                     break;
                 case 2:
-                    bunifuCustomLabel2.Text = myArray[2];
+                    bunifuCustomLabel2.Text = tips[2];
                     break;
                 case 3:
-                    bunifuCustomLabel2.Text = myArray[3];
+                    bunifuCustomLabel2.Text = tips[3];
                     break;
                 case 4:
-                    bunifuCustomLabel2.Text = myArray[4];
+                    bunifuCustomLabel2.Text = tips[4];
                     break;
                 default:
                     bunifuCustomLabel2.Text = "Hindi natuloy";

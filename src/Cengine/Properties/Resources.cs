@@ -26,8 +26,7 @@ namespace Cengine.Properties
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager resourceManager = new ResourceManager("Cengine.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = resourceManager;
+                    resourceMan = new ResourceManager("Cengine.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
